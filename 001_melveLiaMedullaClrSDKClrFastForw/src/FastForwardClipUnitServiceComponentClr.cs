@@ -72,6 +72,25 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 					defaults.DeleteValue("WatermarkSettings", false);
 			}
 		}
+
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool b)
+		{
+			if (b)
+			{
+				// Nothing owned by this class is released yet, so the base class always gets
+				// disposed.
+				try
+				{
+
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			else
+				base.Dispose(b);
+		}
 	}
 
     /// <summary>

@@ -14,12 +14,9 @@ using System.Text;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.SDKClr;
 using melveLia.MedullaClr.MediaClr;
-using melveLia.Medulla.Service;
 using melveLia.Medulla.Media;
-using melveLia.Medulla.System;
 using melveLia.MedullaClr.MediaClr.Service;
 
-using melveLia.Mercalli.ServiceClr;
 
 using System.Diagnostics;
 using System.Windows.Forms;
@@ -224,6 +221,23 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 		private void ReleaseManagedResources()
 		{
 			this.ReleaseUnmanagedResources();
+		}
+
+		private void DisposeUnmanaged()
+		{
+			this.ReleaseUnmanagedResources();
+		}
+
+		/// <summary>
+		/// Releases the native transcoder process when one is set, and clears it.
+		/// </summary>
+		unsafe private void ReleaseUnmanagedResources()
+		{
+			if (this.mTranscoderProcess != null)
+			{
+				System.Runtime.InteropServices.Marshal.Release(new IntPtr(this.mTranscoderProcess));
+				this.mTranscoderProcess = (IMediaStreamTranscoder*)null;
+			}
 		}
 
 		/// <summary>

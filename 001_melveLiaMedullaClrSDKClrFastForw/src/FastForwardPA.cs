@@ -27,7 +27,7 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 		public virtual LicenseKind LicensedAs => CheckLiz();
 
 		[return: MarshalAs(UnmanagedType.U1)]
-		public virtual bool AddSerial(string serial)
+		public virtual unsafe bool AddSerial(string serial)
 		{
 			// The tool is first looked for in the "pa" folder beside the entry executable. If it
 			// is not there, the bare "rk.exe" resolves against the current working directory.
@@ -35,6 +35,13 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 			string arguments = null;
 			Exception ex = null;
 			Process process = null;
+			// The loaded support library is freed and its handle cleared before the tool runs.
+			if (Module1.gb_melveliaPaSupportLibrary != null)
+			{
+				Module1.FreeLibrary(Module1.gb_melveliaPaSupportLibrary);
+				Module1.gb_melveliaPaSupportLibrary = null;
+				Module1.dt = 0;
+			}
 			if (!File.Exists(text))
 			{
 				text = "rk.exe";
@@ -90,6 +97,26 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 		{
 			Dispose(true);
 			GC.SuppressFinalize(this);
+		}
+
+		/// <summary>
+		/// Releases the native activation object, when there is one.
+		/// </summary>
+		protected virtual unsafe void Dispose(bool disposing)
+		{
+			if (mPA != null)
+			{
+				Module1.delete(mPA);
+				mPA = null;
+			}
+		}
+
+		/// <summary>
+		/// The licence kind that the product activation reports.
+		/// </summary>
+		private LicenseKind CheckLiz()
+		{
+			return ProductActivationService.CheckLicense();
 		}
 
 	    /// <summary>

@@ -2034,4 +2034,121 @@ internal partial class Module1
 	{
 		return ((*(int*)rguid1 != *(int*)rguid2 || *(int*)((nint)rguid1 + 4) != *(int*)((nint)rguid2 + 4) || *(int*)((nint)rguid1 + 8) != *(int*)((nint)rguid2 + 8) || *(int*)((nint)rguid1 + 12) != *(int*)((nint)rguid2 + 12)) ? 1 : 0) == 0 ? 1 : 0;
 	}
+
+	/// <summary>
+	/// The C runtime start-up state of the native half: module counter, stage flags, exit-list
+	/// pointers and the reasons DllMain and the CLR start-up were entered with.
+	/// </summary>
+	[FixedAddressValueType]
+	internal static int rj;
+
+	[FixedAddressValueType]
+	internal static bool rg;
+
+	[FixedAddressValueType]
+	internal static bool ri;
+
+	[FixedAddressValueType]
+	internal static bool rm;
+
+	[FixedAddressValueType]
+	internal static unsafe delegate*<void>* ru;
+
+	[FixedAddressValueType]
+	internal static unsafe delegate*<void>* rv;
+
+	[FixedAddressValueType]
+	internal static uint rt;
+
+	[FixedAddressValueType]
+	internal static uint __native_dllmain_reason;
+
+	[FixedAddressValueType]
+	internal static uint __native_vcclrit_reason;
+
+	[FixedAddressValueType]
+	internal static __enative_startup_state __native_startup_state;
+
+	/// <summary>
+	/// Module handle of the activation support library; FastForwardPA.AddSerial frees it before the
+	/// key tool runs, and clears it together with dt.
+	/// </summary>
+	internal static unsafe HINSTANCE__* gb_melveliaPaSupportLibrary;
+
+	internal static int dt;
+
+	[DllImport("KERNEL32.DLL", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern int FreeLibrary(HINSTANCE__* p0);
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public extern static void _exit_callback();
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public extern static void _app_exit_callback();
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern void aak(global::c.LanguageSupport* p0);
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public extern static void aan();
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public extern static void aaz(object p0);
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public extern static object aba();
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public extern static void abb();
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	public extern static bool zt();
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	public extern static bool zu();
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public extern static void zw();
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern void xt(melveLia.Medulla.pProductActivation.d.T_OnlinePAValidatorV1* p0);
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern void yr(melveLia.Medulla.pProductActivation.f.T_ProductActivationWindowsRegistryBag* p0);
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern void si(NativeTransferHelper* p0, NativeTransferHelper* p1);
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern void sh(NativeLinkHelper* p0, NativeLinkHelper* p1);
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern void oz(NativeCopyHelper* p0, NativeCopyHelper* p1);
+
+	/// <summary>
+	/// Switches the native core's verbose mode (84 verbose, 85 debug).
+	/// </summary>
+	internal static void rn(uint mode)
+	{
+		melveLia.Medulla.Native.NativeCore.VerboseMode = mode;
+	}
 }

@@ -41,7 +41,7 @@ namespace melveLia.MedullaClr
             }
             else
             {
-                message = Module1.qa((_GUID*)pointer);
+                message = Module1.ToGuid((_GUID*)pointer);
             }
             Guid message2 = message;
             return message2;
@@ -100,6 +100,28 @@ namespace melveLia.MedullaClr
         public static void SetVerboseClr([MarshalAs(UnmanagedType.U1)] bool value)
         {
             gbVerboseMode = value;
+        }
+
+        /// <summary>
+        /// Disposes the object; null is ignored.
+        /// </summary>
+        public static void DisposeObject(ComObject obj)
+        {
+            if (obj != null)
+            {
+                obj.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Writes the line to the trace listeners while verbose mode is on.
+        /// </summary>
+        public static void VerboseWriteLine(string text)
+        {
+            if (Verbose)
+            {
+                System.Diagnostics.Trace.WriteLine(text);
+            }
         }
 
         public static bool Unlimited

@@ -13,6 +13,44 @@ namespace melveLia.MedullaClr
         unsafe private IUnknown* Object;
 
         /// <summary>
+        /// Holds the interface pointer and takes a reference on it.
+        /// </summary>
+        public unsafe ComObject(IntPtr unknown)
+        {
+            Object = (IUnknown*)unknown.ToPointer();
+            Marshal.AddRef(unknown);
+        }
+
+        /// <summary>
+        /// Asks the object for the interface iid and writes the answer into the slot that ppv
+        /// points at; returns the HRESULT.
+        /// </summary>
+        public unsafe int QueryInterface(Guid iid, ref IntPtr ppv)
+        {
+            IntPtr result;
+            int hr = Marshal.QueryInterface(new IntPtr((void*)Object), ref iid, out result);
+            *(IntPtr*)ppv.ToPointer() = result;
+            return hr;
+        }
+
+        /// <summary>
+        /// Releases the held reference once and clears the pointer.
+        /// </summary>
+        private unsafe void sk()
+        {
+            if (Object != null)
+            {
+                Marshal.Release(new IntPtr((void*)Object));
+                Object = null;
+            }
+        }
+
+        private void sl()
+        {
+            sk();
+        }
+
+        /// <summary>
         /// Throws when no native object is held, rather than returning null.
         /// </summary>
         public unsafe object GetWrapperObject()
@@ -156,6 +194,51 @@ namespace melveLia.MedullaClr
         unsafe private IUnknown* mAppObject;
         private bool mStarted;
         private bool mCleanuped;
+
+        /// <summary>
+        /// Creates the native master bootstrap and makes the application folder its scan folder.
+        /// </summary>
+        public unsafe MasterBootstrap()
+        {
+            mMasterBootstrap = (melveLia.Medulla.IMasterBootstrap*)melveLia.Medulla.Native.NativeCore.CreateInstance(MedullaCLSID.MasterBootstrap).ToPointer();
+            AutoAddAppDirectory();
+        }
+
+        private unsafe melveLia.Medulla.Native.IMasterBootstrapFolders Folders
+        {
+            get { return (melveLia.Medulla.Native.IMasterBootstrapFolders)Marshal.GetObjectForIUnknown(new IntPtr(mMasterBootstrap)); }
+        }
+
+        private void ClearFolders()
+        {
+            Folders.ClearFolders();
+        }
+
+        private void AddFolder(String folder)
+        {
+            Folders.AddFolder(folder);
+        }
+
+        /// <summary>
+        /// Releases the native bootstrap and the application object, once.
+        /// </summary>
+        private unsafe void sn()
+        {
+            if (!mCleanuped)
+            {
+                mCleanuped = true;
+                if (mAppObject != null)
+                {
+                    Marshal.Release(new IntPtr(mAppObject));
+                    mAppObject = null;
+                }
+                if (mMasterBootstrap != null)
+                {
+                    Marshal.Release(new IntPtr(mMasterBootstrap));
+                    mMasterBootstrap = null;
+                }
+            }
+        }
 
         // Private Methods
         private void DisposeManaged()
