@@ -18,14 +18,14 @@ namespace melveLia.Medulla.Native
 		public static uint VerboseMode;
 
 		/// <summary>
-		/// Creates the object of the COM-visible class with that class id; its IUnknown pointer
+		/// Creates the object of the class with that class id; its IUnknown pointer
 		/// carries one reference for the caller.
 		/// </summary>
 		public static IntPtr CreateInstance(Guid clsid)
 		{
 			foreach (Type type in typeof(NativeCore).Assembly.GetTypes())
 			{
-				if (type.IsClass && type.GUID == clsid && Marshal.IsTypeVisibleFromCom(type))
+				if (type.IsClass && type.GUID == clsid)
 				{
 					return Marshal.GetIUnknownForObject(Activator.CreateInstance(type));
 				}
