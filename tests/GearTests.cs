@@ -66,29 +66,43 @@ public class GearTests
 	}
 
 	[Fact]
-	public void EditingEnginesFollowTheProjectClips()
+	public unsafe void EditingEnginesFollowTheProjectClips()
 	{
-		using (Host host = new Host("a.mp4", "b.mp4"))
+		using (Host host = new Host())
 		{
+			// the source media is the second clip: its engine is the caret engine, the rest follow in clip order
+			MediaClipCollection clips = new MediaClipCollection { new MediaClip("a.mp4"), new MediaClip("b.mp4"), new MediaClip("c.mp4") };
+			host.Project.SourceMediaService.OpenMedia(new SuperMedia("b.mp4", clips[1]));
+			host.Events.Clear();
+			host.Project.EditingClips = clips;
 			Gear.EngineCollection engines = host.Gear.EditingEngines;
-			Assert.Equal(new[] { "a.mp4", "b.mp4" }, engines.Select(e => e.Clip.FileName));
+			Assert.Equal(new[] { "b.mp4", "a.mp4", "c.mp4" }, engines.Select(e => e.Clip.FileName));
 			Assert.Equal(1, host.Count("Exchanged"));
-			Assert.Same(engines[1], engines.FindByClipGID(host.Clips[1].GID));
-			Assert.Same(engines[1], engines.FindByFileName("B.MP4"));
-			Assert.Null(engines.FindByFileName("c.mp4"));
+			Assert.Same(engines[1], engines.FindByClipGID(clips[0].GID));
+			Assert.Same(engines[0], engines.FindByFileName("B.MP4"));
+			Assert.Null(engines.FindByFileName("d.mp4"));
 
 			ISuperMedia target = host.Gear.TargetMediaService.Media;
-			Assert.Equal("a.mp4", target.Path);
+			Assert.Equal("b.mp4", target.Path);
 			Assert.Same(host.Project.SourceMediaService.Media, ((RetimedMedia)target.Media).Source);
+
+			IFastForwardEngine* engine = null;
+			Assert.Equal(0, host.Gear.ObtainSafeCaretEngine(&engine));
+			Assert.Same(engines[0].EngineObject.GetWrapperObject(), Marshal.GetObjectForIUnknown((IntPtr)engine));
+			Marshal.Release((IntPtr)engine);
+			host.Source.MediaTime = Host.Time(400);
+			host.Caret.Speed = 4;
+			Host.Tick();
+			Assert.Equal(100, host.Target.MediaTime.Value);
 
 			// new target properties reopen the target media, and reach the export bin
 			host.Gear.ExportBinService = new MediaExportBinServiceComponent();
 			TargetClipProperties props = new TargetClipProperties();
-			host.Project.SetTargetClipProperties(host.Clips[0].GID, props);
+			host.Project.SetTargetClipProperties(clips[1].GID, props);
 			Assert.NotSame(target, host.Gear.TargetMediaService.Media);
 			Assert.Same(props, ((RetimedMedia)host.Gear.TargetMediaService.Media.Media).Properties);
-			Assert.Same(props, host.Gear.ExportBinService.ClipIdentities[host.Clips[0].GID]);
-			Assert.Equal(2, host.Gear.ExportBinService.ClipIdentities.Count);
+			Assert.Same(props, host.Gear.ExportBinService.ClipIdentities[clips[1].GID]);
+			Assert.Equal(3, host.Gear.ExportBinService.ClipIdentities.Count);
 
 			Gear.EngineItem[] old = engines.ToArray();
 			host.Project.EditingClips = new MediaClipCollection();

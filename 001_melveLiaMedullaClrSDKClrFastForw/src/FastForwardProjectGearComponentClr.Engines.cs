@@ -41,7 +41,10 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
         }
 
         /// <summary>
-        /// One new engine per editing clip, in clip order; the old collection is cleared, which
+        /// One new engine per editing clip. The engine of the source media's clip (the first clip
+        /// whose file name is the source path, compared ordinally as UpdateTargetMediaService does)
+        /// goes first, by Insert(0, ...), which releases nothing; the others follow in clip order.
+        /// Without source media all are in clip order. The old collection is cleared, which
         /// releases its engines.
         /// </summary>
         private unsafe void BuildEditingEngines()
@@ -49,12 +52,23 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
             EngineCollection engines = new EngineCollection();
             if (ProjectGear != null)
             {
+                ISuperMedia source = ProjectGear.SourceMediaService == null ? null : ProjectGear.SourceMediaService.Media;
+                bool sourceFound = false;
                 IMediaClipCollection clips = ProjectGear.EditingClips;
                 for (int i = 0; i < clips.Count; ++i)
                 {
                     IntPtr unknown = Marshal.GetIUnknownForObject(new FastForwardEngine(clips[i]));
-                    engines.Add(new EngineItem(clips[i], Module1.WrapComObject((IUnknown*)unknown.ToPointer())));
+                    EngineItem item = new EngineItem(clips[i], Module1.WrapComObject((IUnknown*)unknown.ToPointer()));
                     Marshal.Release(unknown);
+                    if (!sourceFound && source != null && String.Equals(clips[i].FileName, source.Path))
+                    {
+                        engines.Insert(0, item);
+                        sourceFound = true;
+                    }
+                    else
+                    {
+                        engines.Add(item);
+                    }
                 }
             }
             EditingEngines = engines;
