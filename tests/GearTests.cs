@@ -115,9 +115,16 @@ public class GearTests
 	[Fact]
 	public void EngineCollectionRemovalReleasesAndLaterGidWins()
 	{
-		using (Host host = new Host("a.mp4", "a.mp4"))
+		using (Host host = new Host("a.mp4", "b.mp4", "b.mp4"))
 		{
+			// a new source that two clips hold moves the later clip's engine first, and the move releases no engine
+			host.Project.SourceMediaService.OpenMedia(new SuperMedia("b.mp4", host.Clips[1]));
+			host.Project.SetTargetClipProperties(host.Clips[1].GID, new TargetClipProperties());
 			Gear.EngineCollection engines = host.Gear.EditingEngines;
+			Assert.Equal(3, engines.Count);
+			Assert.All(engines, e => Assert.NotNull(e.EngineObject));
+			Assert.Equal("b.mp4", host.Gear.TargetMediaService.Media.Path);
+
 			Gear.EngineItem first = engines[0];
 			Gear.EngineItem same = new Gear.EngineItem(host.Clips[0], null);
 			engines.Add(same);

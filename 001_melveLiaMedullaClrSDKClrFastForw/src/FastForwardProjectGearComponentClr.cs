@@ -913,8 +913,12 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
             // The cast to object forces a reference comparison between the two items.
             if ((object)EditingEngines[0] != item)
             {
-                EditingEngines.Remove(item);
-                EditingEngines.Insert(0, item);
+                // Shift through the indexer: Remove would release the item's engine in OnItemRemoved.
+                for (int i = EditingEngines.IndexOf(item); i > 0; --i)
+                {
+                    EditingEngines[i] = EditingEngines[i - 1];
+                }
+                EditingEngines[0] = item;
             }
         }
 
@@ -954,7 +958,7 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
         #region Quality Profile helper function
         static public int QualityProfileCount()
         {
-            return 4;
+            return 5;
         }
 
         /// <summary>
