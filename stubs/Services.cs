@@ -240,7 +240,8 @@ namespace melveLia.pSystemClr.ContainerClr
 	}
 
 	/// <summary>
-	/// A list that reports every item that leaves it, Clear included, to OnItemRemoved.
+	/// A list that reports every item that Remove or Clear takes out to OnItemRemoved. Setting an item
+	/// through the indexer reports nothing.
 	/// </summary>
 	public class ContainerCollection<T> : Collection<T>
 	{
