@@ -2147,7 +2147,7 @@ internal partial class Module1
 	/// <summary>
 	/// Switches the native core's verbose mode (84 verbose, 85 debug).
 	/// </summary>
-	internal static void rn(uint mode)
+	internal static void SetNativeVerboseMode(uint mode)
 	{
 		melveLia.Medulla.Native.NativeCore.VerboseMode = mode;
 	}

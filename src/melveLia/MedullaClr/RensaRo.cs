@@ -34,17 +34,16 @@ namespace melveLia.MedullaClr
         public unsafe static Guid GuidFrom(IntPtr guidPtr)
         {
             void* pointer = guidPtr.ToPointer();
-            Guid message;
+            Guid guid;
             if (pointer == null)
             {
-                message = System.Guid.Empty;
+                guid = System.Guid.Empty;
             }
             else
             {
-                message = Module1.ToGuid((_GUID*)pointer);
+                guid = Module1.ToGuid((_GUID*)pointer);
             }
-            Guid message2 = message;
-            return message2;
+            return guid;
         }
 
         /// <summary>
@@ -63,7 +62,7 @@ namespace melveLia.MedullaClr
         public static void ActivateVerbose()
         {
             // Enables verbose output on the native side before the managed flag is set.
-            Module1.rn(84u);
+            Module1.SetNativeVerboseMode(84u);
             gbVerboseMode = true;
         }
 
@@ -72,7 +71,7 @@ namespace melveLia.MedullaClr
         /// </summary>
         public static void ActivateDebug()
         {
-            Module1.rn(85u);
+            Module1.SetNativeVerboseMode(85u);
             gbVerboseMode = true;
         }
 
@@ -81,8 +80,7 @@ namespace melveLia.MedullaClr
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                bool result = gbVerboseMode;
-                return result;
+                return gbVerboseMode;
             }
             // The setter ignores the assigned value: assigning false still activates verbose mode.
             // Use SetVerboseClr to clear the flag.
@@ -129,8 +127,7 @@ namespace melveLia.MedullaClr
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                bool result = gbUnlimited;
-                return result;
+                return gbUnlimited;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set

@@ -36,7 +36,7 @@ namespace melveLia.MedullaClr
         /// <summary>
         /// Releases the held reference once and clears the pointer.
         /// </summary>
-        private unsafe void sk()
+        private unsafe void ReleaseUnknown()
         {
             if (Object != null)
             {
@@ -45,9 +45,9 @@ namespace melveLia.MedullaClr
             }
         }
 
-        private void sl()
+        private void ReleaseOnFinalize()
         {
-            sk();
+            ReleaseUnknown();
         }
 
         /// <summary>
@@ -59,12 +59,9 @@ namespace melveLia.MedullaClr
             {
                 throw new NullReferenceException("Object");
             }
-            object message;
-            IntPtr unused = new IntPtr((void*)Object);
             // Returns the runtime-callable wrapper for the native object. Hand it back through
             // Medulla.ReleaseObject when done.
-            message = Marshal.GetObjectForIUnknown(unused);
-            return message;
+            return Marshal.GetObjectForIUnknown(new IntPtr((void*)Object));
         }
 
         /// <summary>
@@ -75,11 +72,11 @@ namespace melveLia.MedullaClr
         {
             if (disposing)
             {
-                sk();
+                ReleaseUnknown();
             }
             else
             {
-                sl();
+                ReleaseOnFinalize();
             }
         }
 
@@ -126,64 +123,25 @@ namespace melveLia.MedullaClr
         // Constructors
         static MedullaCLSID()
         {
-            Guid message;
-            Guid message4;
-            Guid message5;
-            Guid message6;
-            Guid message7;
-            Guid message8;
-            Guid message9;
-            Guid message10;
-            Guid message11;
-            Guid message12;
-            Guid message13;
-            Guid message14;
-            Guid message15;
-            Guid message16;
-            Guid message17;
-            Guid message18;
-            Guid message19;
-            Guid message20;
-            Guid message21;
-
-            message = new Guid(683606085, 27795, 16598, 0xaf, 0x9e, 0xf3, 0x18, 0xb6, 0xde, 0x27, 0xa4);
-            GlobalCriticalSection = message;
-            message21 = new Guid(2953412523, 0x7b89, 0x4496, 0xb5, 9, 40, 0x1f, 0xbc, 0x40, 0x2b, 0x56);
-            GlobalSingleton = message21;
-            message20 = new Guid(3400954026, 62983, 20443, 0x9a, 0x90, 0x80, 0xad, 0x49, 0x65, 0xa7, 0x32);
-            NodeList = message20;
-            message19 = new Guid(755035735, -17360, 17578, 0xb8, 0x3d, 1, 0xa7, 0x25, 0x54, 0x75, 160);
-            UnsafeNodeList = message19;
-            message18 = new Guid(2616656073, 5771, 18781, 0xa4, 0x22, 0x53, 0x13, 0x44, 190, 0x1c, 70);
-            LockableNodeList = message18;
-            message17 = new Guid(3950270069, 1309, 18531, 0xbb, 0xab, 160, 0xec, 0x18, 0x7c, 0xf4, 0x25);
-            Value = message17;
-            message16 = new Guid(2382264673, 61626, 19082, 0x92, 2, 160, 0xaf, 0x7b, 0x9b, 0x0a, 0x57);
-            ReadOnlyValue = message16;
-            message15 = new Guid(3116876763, 20099, 19546, 0xbb, 0x81, 0xc7, 0x18, 0x84, 220, 0x79, 0x3d);
-            GlobalObjectFactory = message15;
-            message14 = new Guid(1262887169, 14395, 18485, 0xbb, 140, 0x7d, 0xde, 0xf8, 0xc9, 0x18, 0x5f);
-            UnsafeDictionaryGUID = message14;
-            message13 = new Guid(3498805019, 34478, 17929, 0x92, 0xee, 0xef, 0xc9, 11, 0xc1, 0xfc, 160);
-            DictionaryGUID = message13;
-            message12 = new Guid(4069896762, 60366, 20114, 0x9e, 0xc0, 180, 0x4c, 70, 0xc3, 0x73, 0xf7);
-            LockableDictionaryGUID = message12;
-            message11 = new Guid(3008367852, 59307, 17468, 0xa3, 190, 0x18, 0x56, 0x4a, 0xdf, 0x92, 0x21);
-            ValueSet = message11;
-            message10 = new Guid(3502032965, 0x12, 17038, 0xbd, 0x6d, 0xe0, 11, 0xd1, 0x4a, 0x95, 180);
-            UnsafeValueSet = message10;
-            message9 = new Guid(2867403378, 13816, 18065, 0x95, 0x66, 11, 0xd4, 0xe4, 0xe7, 0xb0, 0xbd);
-            LockableValueSet = message9;
-            message8 = new Guid(2104459441, -24478, 20107, 150, 210, 0x3e, 0xf5, 0x74, 0xca, 0xd1, 160);
-            DirectoryService = message8;
-            message7 = new Guid(2095637209, -28116, 16649, 0xb9, 50, 0x94, 0xe2, 0x55, 0xd7, 0x1a, 0x93);
-            ClassRegisterService = message7;
-            message6 = new Guid(606402636, 8965, 16973, 0x9b, 21, 0xba, 0xc7, 0x74, 13, 0x86, 0xb6);
-            MemoryAllocator = message6;
-            message5 = new Guid(4256995629, 11166, 19717, 130, 1, 0xa6, 0x7d, 0x16, 0x21, 0x8a, 0x3f);
-            ClsidRegistry = message5;
-            message4 = new Guid(4010052972, 17405, 17090, 0x90, 0xc4, 0x5f, 0xc2, 130, 0xbd, 0x8b, 0x77);
-            MasterBootstrap = message4;
+            GlobalCriticalSection = new Guid(683606085, 27795, 16598, 0xaf, 0x9e, 0xf3, 0x18, 0xb6, 0xde, 0x27, 0xa4);
+            GlobalSingleton = new Guid(2953412523, 0x7b89, 0x4496, 0xb5, 9, 40, 0x1f, 0xbc, 0x40, 0x2b, 0x56);
+            NodeList = new Guid(3400954026, 62983, 20443, 0x9a, 0x90, 0x80, 0xad, 0x49, 0x65, 0xa7, 0x32);
+            UnsafeNodeList = new Guid(755035735, -17360, 17578, 0xb8, 0x3d, 1, 0xa7, 0x25, 0x54, 0x75, 160);
+            LockableNodeList = new Guid(2616656073, 5771, 18781, 0xa4, 0x22, 0x53, 0x13, 0x44, 190, 0x1c, 70);
+            Value = new Guid(3950270069, 1309, 18531, 0xbb, 0xab, 160, 0xec, 0x18, 0x7c, 0xf4, 0x25);
+            ReadOnlyValue = new Guid(2382264673, 61626, 19082, 0x92, 2, 160, 0xaf, 0x7b, 0x9b, 0x0a, 0x57);
+            GlobalObjectFactory = new Guid(3116876763, 20099, 19546, 0xbb, 0x81, 0xc7, 0x18, 0x84, 220, 0x79, 0x3d);
+            UnsafeDictionaryGUID = new Guid(1262887169, 14395, 18485, 0xbb, 140, 0x7d, 0xde, 0xf8, 0xc9, 0x18, 0x5f);
+            DictionaryGUID = new Guid(3498805019, 34478, 17929, 0x92, 0xee, 0xef, 0xc9, 11, 0xc1, 0xfc, 160);
+            LockableDictionaryGUID = new Guid(4069896762, 60366, 20114, 0x9e, 0xc0, 180, 0x4c, 70, 0xc3, 0x73, 0xf7);
+            ValueSet = new Guid(3008367852, 59307, 17468, 0xa3, 190, 0x18, 0x56, 0x4a, 0xdf, 0x92, 0x21);
+            UnsafeValueSet = new Guid(3502032965, 0x12, 17038, 0xbd, 0x6d, 0xe0, 11, 0xd1, 0x4a, 0x95, 180);
+            LockableValueSet = new Guid(2867403378, 13816, 18065, 0x95, 0x66, 11, 0xd4, 0xe4, 0xe7, 0xb0, 0xbd);
+            DirectoryService = new Guid(2104459441, -24478, 20107, 150, 210, 0x3e, 0xf5, 0x74, 0xca, 0xd1, 160);
+            ClassRegisterService = new Guid(2095637209, -28116, 16649, 0xb9, 50, 0x94, 0xe2, 0x55, 0xd7, 0x1a, 0x93);
+            MemoryAllocator = new Guid(606402636, 8965, 16973, 0x9b, 21, 0xba, 0xc7, 0x74, 13, 0x86, 0xb6);
+            ClsidRegistry = new Guid(4256995629, 11166, 19717, 130, 1, 0xa6, 0x7d, 0x16, 0x21, 0x8a, 0x3f);
+            MasterBootstrap = new Guid(4010052972, 17405, 17090, 0x90, 0xc4, 0x5f, 0xc2, 130, 0xbd, 0x8b, 0x77);
         }
     }
 
@@ -222,7 +180,7 @@ namespace melveLia.MedullaClr
         /// <summary>
         /// Releases the native bootstrap and the application object, once.
         /// </summary>
-        private unsafe void sn()
+        private unsafe void Cleanup()
         {
             if (!mCleanuped)
             {
@@ -243,7 +201,7 @@ namespace melveLia.MedullaClr
         // Private Methods
         private void DisposeManaged()
         {
-            sn();
+            Cleanup();
         }
 
         /// <summary>
@@ -289,7 +247,7 @@ namespace melveLia.MedullaClr
             }
             else
             {
-                sn();
+                Cleanup();
             }
         }
 
