@@ -1,10 +1,10 @@
 /*
  * Declares entry points into native and system libraries, plus the managed helpers built on them:
  * GUID comparison, time code conversion, pointer offsets for activation objects, and module
- * start-up and shutdown. Initialize raises the shared counter rj and keeps a failure message in a
- * GCHandle held in the LanguageSupport block. If a later step throws, it reports that message.
- * DomainUnload and Cleanup lower rj and call aan only when it reaches zero. Fixed-address statics
- * record which start-up stages ran. The Reset methods and NativeExitCallback return them to rest,
+ * start-up and shutdown. Initialize raises the shared counter moduleCount and keeps a failure
+ * message in a GCHandle held in the LanguageSupport block. If a later step throws, it reports that
+ * message. DomainUnload and Cleanup lower moduleCount and call aan only when it reaches zero.
+ * Fixed-address statics record which start-up stages ran. The Reset methods and NativeExitCallback return them to rest,
  * so NeedsInitialization can report true again.
  */
 using melveLia.Medulla;
@@ -1554,8 +1554,8 @@ internal partial class Module1
 	/// The body runs at most once each time the flags allow it. initializedFlag must be nonzero,
 	/// and the Exchange must find uninitializedFlag at 0 while setting it to 1, so a repeated or
 	/// concurrent unload finds 1 and returns. The decrement result is taken before
-	/// _app_exit_callback runs. Example: rj at 2 drops to 1 and aan is skipped, while rj at 1 drops
-	/// to 0 and aan runs after the callback.
+	/// _app_exit_callback runs. Example: moduleCount at 2 drops to 1 and aan is skipped, while
+	/// moduleCount at 1 drops to 0 and aan runs after the callback.
 	/// </summary>
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[PrePrepareMethod]
@@ -1563,9 +1563,9 @@ internal partial class Module1
 	{
 		if (initializedFlag != 0 && Interlocked.Exchange(ref uninitializedFlag, 1) == 0)
 		{
-			bool num = Interlocked.Decrement(ref rj) == 0;
+			bool last = Interlocked.Decrement(ref moduleCount) == 0;
 			_app_exit_callback();
-			if (num)
+			if (last)
 			{
 				aan();
 			}
@@ -1573,8 +1573,8 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Takes back the rj increment made by Initialize, runs the app exit callback, and calls aan if
-	/// the count reached zero. Anything thrown along the way is not rethrown; it goes to ado
+	/// Takes back the moduleCount increment made by Initialize, runs the app exit callback, and calls
+	/// aan if the count reached zero. Anything thrown along the way is not rethrown; it goes to ado
 	/// together with innerException, the error that led to cleanup.
 	/// </summary>
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
@@ -1583,9 +1583,9 @@ internal partial class Module1
 	{
 		try
 		{
-			bool num = Interlocked.Decrement(ref rj) == 0;
+			bool last = Interlocked.Decrement(ref moduleCount) == 0;
 			CallAppExitCallback();
-			if (num)
+			if (last)
 			{
 				aan();
 			}
@@ -1603,9 +1603,9 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Sets the generic failure text, counts this module in rj, then calls aak(b). If anything
-	/// throws, Cleanup runs only when the count was actually taken, so rj is never lowered for an
-	/// increment that did not happen. adm then reports the text currently held in b's handle,
+	/// Sets the generic failure text, counts this module in moduleCount, then calls aak(b). If
+	/// anything throws, Cleanup runs only when the count was actually taken, so moduleCount is never
+	/// lowered for an increment that did not happen. adm then reports the text currently held in b's handle,
 	/// together with the exception or null.
 	/// </summary>
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
@@ -1626,7 +1626,7 @@ internal partial class Module1
 			}
 			finally
 			{
-				Interlocked.Increment(ref rj);
+				Interlocked.Increment(ref moduleCount);
 				flag = true;
 			}
 			aak(b);
@@ -1762,7 +1762,7 @@ internal partial class Module1
 
 	/// <summary>
 	/// Always acquires first, then reports whether a lock object exists afterward. The exit-list
-	/// initializers compare this result with true.
+	/// initializers test this result.
 	/// </summary>
 	[DebuggerStepThrough]
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -1788,21 +1788,20 @@ internal partial class Module1
 
 	/// <summary>
 	/// Only when TryAcquireLock reports true does it allocate 128 bytes of unmanaged memory, store
-	/// the encoded address in both ru and rv, set rt to 32 and return 1. Otherwise it returns 0 and
-	/// changes nothing. In a 32-bit process, where a function pointer takes four bytes, 32 entries
+	/// the encoded address in both __onexitbegin_m and __onexitend_m, set __exit_list_size to 32 and
+	/// return 1. Otherwise it returns 0 and changes nothing. In a 32-bit process, where a function pointer takes four bytes, 32 entries
 	/// fill the 128 bytes exactly.
 	/// </summary>
 	[DebuggerStepThrough]
 	internal unsafe static int _initatexit_m()
 	{
-		bool lpTlsValue = true;
-		if (TryAcquireLock() == lpTlsValue)
+		if (TryAcquireLock())
 		{
-			// The block's address is encoded before it is stored, so ru and rv never hold a
-			// directly usable address.
-			ru = (delegate*<void>*)_encode_pointer(Marshal.AllocHGlobal(128).ToPointer());
-			rv = ru;
-			rt = 32u;
+			// The block's address is encoded before it is stored, so __onexitbegin_m and
+			// __onexitend_m never hold a directly usable address.
+			__onexitbegin_m = (delegate*<void>*)_encode_pointer(Marshal.AllocHGlobal(128).ToPointer());
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size = 32u;
 			return 1;
 		}
 		return 0;
@@ -1816,8 +1815,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static int _initatexit_app_domain()
 	{
-		bool lpTlsValue = true;
-		if (TryAcquireLock() == lpTlsValue)
+		if (TryAcquireLock())
 		{
 			__onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(Marshal.AllocHGlobal(128).ToPointer());
 			__onexitend_app_domain = __onexitbegin_app_domain;
@@ -2040,7 +2038,7 @@ internal partial class Module1
 	/// pointers and the reasons DllMain and the CLR start-up were entered with.
 	/// </summary>
 	[FixedAddressValueType]
-	internal static int rj;
+	internal static int moduleCount;
 
 	[FixedAddressValueType]
 	internal static bool rg;
@@ -2052,13 +2050,13 @@ internal partial class Module1
 	internal static bool rm;
 
 	[FixedAddressValueType]
-	internal static unsafe delegate*<void>* ru;
+	internal static unsafe delegate*<void>* __onexitbegin_m;
 
 	[FixedAddressValueType]
-	internal static unsafe delegate*<void>* rv;
+	internal static unsafe delegate*<void>* __onexitend_m;
 
 	[FixedAddressValueType]
-	internal static uint rt;
+	internal static uint __exit_list_size;
 
 	[FixedAddressValueType]
 	internal static uint __native_dllmain_reason;
