@@ -73,9 +73,9 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 			}
 		}
 
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool b)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (b)
+			if (disposing)
 			{
 				// Nothing owned by this class is released yet, so the base class always gets
 				// disposed.
@@ -89,7 +89,7 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 				}
 			}
 			else
-				base.Dispose(b);
+				base.Dispose(disposing);
 		}
 	}
 
@@ -200,9 +200,9 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
         /// makes sure the base dispose still runs if that throws. A finalizer dispose skips managed
         /// cleanup.
         /// </summary>
-        protected override void Dispose([In][MarshalAs(UnmanagedType.U1)] bool b)
+        protected override void Dispose([In][MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (b)
+            if (disposing)
             {
                 try
                 {

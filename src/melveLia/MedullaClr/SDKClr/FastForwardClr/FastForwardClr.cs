@@ -184,7 +184,7 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 			bool successful = false;
 			try 
 			{
-				this.mTranscoderProcess = (IMediaStreamTranscoder*)null;
+				this.mTranscoderProcess = null;
 
 			 	// A null unit is rejected only after every field has been stored, so the disposal
 			 	// in the finally block works on a fully assigned object.
@@ -236,7 +236,7 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 			if (this.mTranscoderProcess != null)
 			{
 				System.Runtime.InteropServices.Marshal.Release(new IntPtr(this.mTranscoderProcess));
-				this.mTranscoderProcess = (IMediaStreamTranscoder*)null;
+				this.mTranscoderProcess = null;
 			}
 		}
 

@@ -44,10 +44,10 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 				// The old gear is unhooked before it is replaced, so a gear that is swapped out or
 				// cleared no longer raises Modified here. Cleanup relies on this when it sets the
 				// gear to null.
-				FastForwardProjectGearComponentClr fastForwardProjectGearComponentClr = mProjectGear;
-				if (value != fastForwardProjectGearComponentClr)
+				FastForwardProjectGearComponentClr old = mProjectGear;
+				if (value != old)
 				{
-					if (fastForwardProjectGearComponentClr != null)
+					if (old != null)
 					{
 						mProjectGear.CaretEngineExchanged -= new EventHandler(OnCaretEngineExchanged);
 					}
@@ -149,9 +149,9 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 			components = new Container();
 		}
 
-		protected override void Dispose([In][MarshalAs(UnmanagedType.U1)] bool b)
+		protected override void Dispose([In][MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (b)
+			if (disposing)
 			{
 				try
 				{

@@ -221,22 +221,22 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
         [Description("Property 'ProjectGear' was exchanged")]
         public event System.EventHandler ProjectGearChanged;
 
-        protected void raise_ProjectGearChanged(object value0, EventArgs value1)
+        protected void raise_ProjectGearChanged(object sender, EventArgs e)
         {
             if (this.ProjectGearChanged != null)
             {
-                this.ProjectGearChanged(value0, value1);
+                this.ProjectGearChanged(sender, e);
               }
         }
 
         [Description("CaretEngine was exchanged")]
         public event System.EventHandler CaretEngineExchanged;
 
-        protected void raise_CaretEngineExchanged(object value0, EventArgs value1)
+        protected void raise_CaretEngineExchanged(object sender, EventArgs e)
         {
             if (this.CaretEngineExchanged != null)
             {
-                this.CaretEngineExchanged(value0, value1);
+                this.CaretEngineExchanged(sender, e);
               }
         }
 
@@ -244,11 +244,11 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
         [Description("CaretEngine values are modified")]
         public event System.EventHandler CaretEngineModified;
 
-        protected void raise_CaretEngineModified(object value0, EventArgs value1)
+        protected void raise_CaretEngineModified(object sender, EventArgs e)
         {
             if (this.CaretEngineModified != null)
             {
-                this.CaretEngineModified(value0, value1);
+                this.CaretEngineModified(sender, e);
               }
         }
 
@@ -256,11 +256,11 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
         [Description("ExportQualitySettings, PreviewQualitySettings PlaybackQualitySettings, ExportCaretQualitySettings, PreviewCaretQualitySettings or PlaybackCaretQualitySettings values are modified")]
         public event System.EventHandler QualityProfilesModified;
 
-        protected void raise_QualityProfilesModified(object value0, EventArgs value1)
+        protected void raise_QualityProfilesModified(object sender, EventArgs e)
         {
             if (this.QualityProfilesModified != null)
             {
-                this.QualityProfilesModified(value0, value1);
+                this.QualityProfilesModified(sender, e);
               }
         }
 
@@ -268,22 +268,22 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
         [Description("Property 'PreferredSpeedSystem' was changed")]
         public event System.EventHandler PreferredSpeedSystemChanged;
 
-        protected void raise_PreferredSpeedSystemChanged(object value0, EventArgs value1)
+        protected void raise_PreferredSpeedSystemChanged(object sender, EventArgs e)
         {
             if (this.PreferredSpeedSystemChanged != null)
             {
-                this.PreferredSpeedSystemChanged(value0, value1);
+                this.PreferredSpeedSystemChanged(sender, e);
               }
         }
 
         [Description("Watermark values are modified")]
         public event System.EventHandler WatermarkModified;
 
-        protected void raise_WatermarkModified(object value0, EventArgs value1)
+        protected void raise_WatermarkModified(object sender, EventArgs e)
         {
             if (this.WatermarkModified != null)
             {
-                this.WatermarkModified(value0, value1);
+                this.WatermarkModified(sender, e);
               }
         }
         #endregion
@@ -860,10 +860,8 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
                     }
                     if (EditingEngines.Count > 0 && String.Equals(sourcePath, EditingEngines[0].Clip.FileName))
                     {
-                        Guid clipID = (Guid)(EditingEngines[0].ClipGID);
-                        Guid id = clipID;
+                        Guid clipID = EditingEngines[0].ClipGID;
                         TargetClipProperties props = ProjectGear.GetTargetClipProperties(clipID);
-                        TargetClipProperties cprops = props;
                         // The target is reopened only when the first engine's clip GID or its
                         // TargetClipProperties differ (by !=) from what was last opened. Repeated
                         // calls with unchanged state leave the open target untouched.
@@ -884,8 +882,8 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
                             }
                             targetSuperMedia = CreateTargetSuperMedia(sourceInternal, target, props);
                             mTargetMediaService.OpenMedia(targetSuperMedia);
-                            LastTargetMediaClipGID = id;
-                            LastTargetClipProperties = cprops;
+                            LastTargetMediaClipGID = clipID;
+                            LastTargetClipProperties = props;
                         }
                     }
                     else
@@ -1149,9 +1147,9 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
         /// base.Dispose runs in finally, so the component is released even if Cleanup throws.
         /// Finalizer-path disposal touches no managed links.
         /// </summary>
-        protected override void Dispose(bool b)
+        protected override void Dispose(bool disposing)
         {
-            if (b)
+            if (disposing)
             {
                 try
                 {
